@@ -1,0 +1,12 @@
+/// <summary>
+/// Seven names numbered 0 to 6.
+/// </summary>
+public enum AccountName {
+	JalvaNex = 0,
+	GarleTec = 1,
+	BrameFen = 2,
+	TalriZa = 3,
+	BrataLio = 4,
+	SelvaLin = 5,
+	RenbeBex = 6,
+}
