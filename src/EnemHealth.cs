@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 /// <summary>
 /// Sits on the player's car; hitting AI missiles drains the player's bar, ramming drains the rammed

@@ -29,7 +29,7 @@ public class LevelComplete : MonoBehaviour {
             // with this object in place.
             Destroy(gameObject);
              // In level 2 a single hit settles the level: it sets gamewin and adds 5 seconds to
-             // the timer.
+             // the countdown.
              if(GameManager.Instance.i_CurrentLevel==2)
              {   
                  Debug.Log("ok");
@@ -44,7 +44,7 @@ public class LevelComplete : MonoBehaviour {
                  col.other.gameObject.GetComponent<UnityStandardAssets.Vehicles.Car.CarAIControl>().enabled = false;
                  col.other.gameObject.GetComponent<UnityStandardAssets.Vehicles.Car.CarController>().enabled = false;
                  GameManager.Instance.gamewin = true; 
-                 GameManager.Instance.timer= GameManager.Instance.timer+5f; 
+                 GameManager.Instance.f_Seconds= GameManager.Instance.f_Seconds+5f; 
                  // The value of i picks the controls shown next: 1 calls shipcontrols, any other
                  // value calls toopcontrol, and fire is called either way.
                  if(GameManager.Instance.i==1)
@@ -132,7 +132,7 @@ public class LevelComplete : MonoBehaviour {
             Destroy(gameObject);
             if(GameManager.Instance.i_CurrentLevel==7)
             {   
-                  GameManager.Instance.timer= GameManager.Instance.timer+5f;
+                  GameManager.Instance.f_Seconds= GameManager.Instance.f_Seconds+5f;
                  if(GameManager.Instance.i==1)
                  {
                   GameObject.Find("GamePlay").GetComponent<controlshide>().shipcontrols();
@@ -161,7 +161,7 @@ public class LevelComplete : MonoBehaviour {
             }
              else if(GameManager.Instance.i_CurrentLevel==10)
             {   
-                  GameManager.Instance.timer= GameManager.Instance.timer+5f;
+                  GameManager.Instance.f_Seconds= GameManager.Instance.f_Seconds+5f;
                  if(GameManager.Instance.i==1)
                  {
                   GameObject.Find("GamePlay").GetComponent<controlshide>().shipcontrols();

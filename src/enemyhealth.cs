@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.CrossPlatformInput;
-using UnityStandardAssets.Characters.FirstPerson;
 
 /// <summary>
 /// Damage, fire and removal for enemy cars, keyed by the current level and the tag of the car

@@ -63,8 +63,8 @@ public class fires : MonoBehaviour
 			controls[2].GetComponent<Button> ().enabled = false;
 			controls[3].transform.localScale = Vector3.zero;
 			controls[3].GetComponent<Button> ().enabled = false;
-			// Adds 7 to the shared timer value right when the fire is hit.
-			GameManager.Instance.timer = GameManager.Instance.timer + 7;
+			// Adds 7 seconds to the countdown right when the fire is hit.
+			GameManager.Instance.f_Seconds = GameManager.Instance.f_Seconds + 7;
 			// The 5 second delay lets the fire show before the dialog.
 			Invoke ("wait",5f);
         }

@@ -73,58 +73,58 @@ public class levelselection : MonoBehaviour {
 		// LEVEL_n_LOCKED the button is levels[n - 1] and the padlock is locked[n - 2], so the two
 		// arrays are offset by one. This only unlocks; a set flag leaves the scene state as
 		// authored.
-		if(!PlayerPrefsX1.GetBool("LEVEL_2_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_2_LOCKED"))
 		{
 			levels[1].GetComponent<tk2dButton>().enabled =true;
 			locked[0].SetActive(false);
 			Debug.Log("ok");
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_3_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_3_LOCKED"))
 		{
 			levels[2].GetComponent<tk2dButton>().enabled =true;
 			locked[1].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_4_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_4_LOCKED"))
 		{
 			levels[3].GetComponent<tk2dButton>().enabled =true;
 			locked[2].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_5_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_5_LOCKED"))
 		{
 			levels[4].GetComponent<tk2dButton>().enabled =true;
 			locked[3].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_6_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_6_LOCKED"))
 		{
 			levels[5].GetComponent<tk2dButton>().enabled =true;
 			locked[4].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_7_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_7_LOCKED"))
 		{
 			levels[6].GetComponent<tk2dButton>().enabled =true;
 			locked[5].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_8_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_8_LOCKED"))
 		{
 			levels[7].GetComponent<tk2dButton>().enabled =true;
 			locked[6].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_9_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_9_LOCKED"))
 		{
 			levels[8].GetComponent<tk2dButton>().enabled =true;
 			locked[7].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_10_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_10_LOCKED"))
 		{
 			levels[9].GetComponent<tk2dButton>().enabled =true;
 			locked[8].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_11_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_11_LOCKED"))
 		{
 			levels[10].GetComponent<tk2dButton>().enabled =true;
 			locked[9].SetActive(false);
 		}
-		if(!PlayerPrefsX1.GetBool("LEVEL_12_LOCKED"))
+		if(!PlayerPrefsX.GetBool("LEVEL_12_LOCKED"))
 		{
 			levels[11].GetComponent<tk2dButton>().enabled =true;
 			locked[10].SetActive(false);
@@ -690,7 +690,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 3;
 			levels[1].SetActive(false);
 			levels[2].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_3_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_3_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -706,7 +706,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 4;
 			levels[2].SetActive(false);
 			levels[3].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_4_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_4_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -722,7 +722,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 5;
 			levels[3].SetActive(false);
 			levels[4].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_5_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_5_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -738,7 +738,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 6;
 			levels[4].SetActive(false);
 			levels[5].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_6_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_6_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -754,7 +754,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 7;
 			levels[5].SetActive(false);
 			levels[6].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_7_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_7_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -770,7 +770,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 8;
 			levels[6].SetActive(false);
 			levels[7].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_8_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_8_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -795,7 +795,7 @@ public class levelselection : MonoBehaviour {
 			i = 10;
 			levels[8].SetActive(false);
 			levels[9].SetActive(true);
-			if(PlayerPrefsX1.GetBool("LEVEL_10_LOCKED"))
+			if(PlayerPrefsX.GetBool("LEVEL_10_LOCKED"))
 			{
 			play1.SetActive(false);
 			}
@@ -807,7 +807,7 @@ public class levelselection : MonoBehaviour {
 			i = 11;
 			levels[9].SetActive(false);
 			levels[10].SetActive(true);
-			if(PlayerPrefsX1.GetBool("LEVEL_11_LOCKED"))
+			if(PlayerPrefsX.GetBool("LEVEL_11_LOCKED"))
 			{
 			play1.SetActive(false);
 			}
@@ -819,7 +819,7 @@ public class levelselection : MonoBehaviour {
 			i = 0;
 			levels[10].SetActive(false);
 			levels[11].SetActive(true);
-			if(PlayerPrefsX1.GetBool("LEVEL_12_LOCKED"))
+			if(PlayerPrefsX.GetBool("LEVEL_12_LOCKED"))
 			{
 			play1.SetActive(false);
 			}
@@ -864,7 +864,7 @@ public class levelselection : MonoBehaviour {
 			i = 11;
 			levels[11].SetActive(false);
 			levels[10].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_11_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_11_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -875,7 +875,7 @@ public class levelselection : MonoBehaviour {
 			i = 10;
 			levels[10].SetActive(false);
 			levels[9].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_10_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_10_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -894,7 +894,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 6;
 			levels[6].SetActive(false);
 			levels[5].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_6_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_6_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -913,7 +913,7 @@ public class levelselection : MonoBehaviour {
 			{
 				levels[5].SetActive(false);
 				levels[4].SetActive(true);
-				if(!PlayerPrefsX1.GetBool("LEVEL_5_LOCKED"))
+				if(!PlayerPrefsX.GetBool("LEVEL_5_LOCKED"))
 				{
 				play1.SetActive(true);
 				}
@@ -929,7 +929,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 4;
 			levels[4].SetActive(false);
 			levels[3].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_4_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_4_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -944,7 +944,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 3;
 			levels[3].SetActive(false);
 			levels[2].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_3_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_3_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
@@ -959,7 +959,7 @@ public class levelselection : MonoBehaviour {
 			levelselect = 2;
 			levels[2].SetActive(false);
 			levels[1].SetActive(true);
-			if(!PlayerPrefsX1.GetBool("LEVEL_2_LOCKED"))
+			if(!PlayerPrefsX.GetBool("LEVEL_2_LOCKED"))
 			{
 			play1.SetActive(true);
 			}

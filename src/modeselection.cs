@@ -80,6 +80,7 @@ public class modeselection : MonoBehaviour
 	/// </summary>
 	public void modes (int i)
 	{
+		GameManager.Instance.carsno = i - 1;
 		if (i == 1) {
 			GameManager.Instance.mode = 1;
 			iTween.ScaleTo (GameObject.Find ("BikeMode"), iTween.Hash ("x", 1.05f, "y", 1.05f, "easeType", iTween.EaseType.spring, "time", 0f, "islocal", true));
@@ -229,6 +230,7 @@ public class modeselection : MonoBehaviour
 		loadig.SetActive (true);
 		// The scene loads in the background so Update can draw bar.progress on the loading sprite.
 		bar = Application.LoadLevelAsync (3);
+		isok = true;
 		TsAdsManager.ShowAdmobInterstitial ();
 	}
 

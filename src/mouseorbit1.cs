@@ -1,6 +1,5 @@
 using CnControls;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public class MouseOrbit1 : MonoBehaviour {
