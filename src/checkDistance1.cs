@@ -75,9 +75,8 @@ public class checkDistance1 : MonoBehaviour {
 			}
 			if(bar.activeSelf==true)
 			{
-				// Reaching full width triggers hide every frame until the object is disabled, so
-				// the kinematic freeze and the charge must be followed by deactivation (done via
-				// animation/controlhide/unhide).
+				// Reaching full width calls hide, which turns this script off so that the bar
+				// charges once; fuelfill turns it back on.
 				if(filling.GetComponent<tk2dClippedSprite>().ClipRect.width>=1)
 				{
 					player.GetComponent<Rigidbody>().isKinematic=true;
@@ -91,6 +90,7 @@ public class checkDistance1 : MonoBehaviour {
 	    }
 	}
 	public void hide(){
+		this.enabled = false;
 
 		// Price is fixed at 500 in the PlayerPrefs key "Dollars"; below that the player gets the
 		// out-of-money panel and no fuel.
@@ -279,5 +279,6 @@ public class checkDistance1 : MonoBehaviour {
 	}
 	public void fuelfill(){
 		this.gameObject.SetActive(true);
+		this.enabled = true;
 	}
 }
