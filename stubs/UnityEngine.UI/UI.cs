@@ -13,7 +13,10 @@ namespace UnityEngine.UI
 
 	public class Image : MaskableGraphic
 	{
-		public float fillAmount { get; set; } = 1;
+		float fill = 1;
+
+		/// <summary>As in Unity, kept within 0..1.</summary>
+		public float fillAmount { get => fill; set => fill = Mathf.Clamp01 (value); }
 	}
 
 	public class Text : MaskableGraphic

@@ -106,8 +106,17 @@ public class iTween : MonoBehaviour
 		from = Current;
 		to = new Vector3 (Number (args, "x", from.x), Number (args, "y", from.y), Number (args, "z", from.z));
 		if (kind == Kind.Rotate)
-			to = from + new Vector3 (Mathf.DeltaAngle (from.x, to.x), Mathf.DeltaAngle (from.y, to.y), Mathf.DeltaAngle (from.z, to.z));
+			to = new Vector3 (Clerp (from.x, to.x), Clerp (from.y, to.y), Clerp (from.z, to.z));
 		duration = args.ContainsKey ("speed") ? Vector3.Distance (from, to) / Number (args, "speed", 1) : Number (args, "time", 1);
+	}
+
+	/// <summary>iTween's shortest-way end angle: the target unwrapped by one turn at most, so
+	/// that 1080 from 0 still gives two turns.</summary>
+	static float Clerp (float start, float end)
+	{
+		if (end - start < -180) return end + 360;
+		if (end - start > 180) return end - 360;
+		return end;
 	}
 
 	void Update ()
