@@ -64,6 +64,7 @@ namespace UnityEngine
 			frameCount++;
 			float dt = FrameTime * Time.timeScale;
 			time += dt;
+			Time.deltaTime = dt;
 			Initialize ();
 			while (fixedTime + Time.fixedDeltaTime <= time + 1e-6) {
 				fixedTime += Time.fixedDeltaTime;
@@ -258,7 +259,8 @@ namespace UnityEngine
 			if (!target) return;
 			if (target is GameObject go) {
 				foreach (Transform child in go.transform.children.ToList ()) DestroyNow (child.gameObject);
-				foreach (Component c in go.components.ToList ()) DestroyNow (c);
+				// Scripts go first, so that OnDisable and OnDestroy still find the object's other components.
+				foreach (Component c in go.components.OrderBy (c => c is MonoBehaviour ? 0 : 1).ToList ()) DestroyNow (c);
 				go.transform.parentT?.children.Remove (go.transform);
 				go.destroyed = true;
 				objects.Remove (go);

@@ -98,17 +98,22 @@ public class iTween : MonoBehaviour
 		}
 	}
 
-	/// <summary>Takes the start value once the delay is over; the end value keeps the axes that
-	/// the call leaves out.</summary>
+	/// <summary>Takes the start value once the delay is over; the end value (position, or x/y/z)
+	/// keeps the axes that the call leaves out.</summary>
 	void Begin ()
 	{
 		started = true;
 		from = Current;
-		to = new Vector3 (Number (args, "x", from.x), Number (args, "y", from.y), Number (args, "z", from.z));
+		to = args ["position"] is Vector3 p ? p : new Vector3 (Number (args, "x", from.x), Number (args, "y", from.y), Number (args, "z", from.z));
 		if (kind == Kind.Rotate)
-			to = from + new Vector3 (Mathf.DeltaAngle (from.x, to.x), Mathf.DeltaAngle (from.y, to.y), Mathf.DeltaAngle (from.z, to.z));
+			to = new Vector3 (Clerp (from.x, to.x), Clerp (from.y, to.y), Clerp (from.z, to.z));
 		duration = args.ContainsKey ("speed") ? Vector3.Distance (from, to) / Number (args, "speed", 1) : Number (args, "time", 1);
 	}
+
+	/// <summary>As iTween does: an end more than half a turn away is brought one turn nearer,
+	/// so a far end (1080) still turns the object, by all but one turn.</summary>
+	static float Clerp (float start, float end) =>
+		end - start > 180 ? end - 360 : end - start < -180 ? end + 360 : end;
 
 	void Update ()
 	{
