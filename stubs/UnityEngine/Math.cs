@@ -236,6 +236,11 @@ namespace UnityEngine
 		public static float Repeat (float t, float length) => Clamp (t - (float)Math.Floor (t / length) * length, 0, length);
 		public static float Sin (float f) => (float)Math.Sin (f);
 		public static float Abs (float f) => Math.Abs (f);
+		public static float DeltaAngle (float current, float target)
+		{
+			float d = Repeat (target - current, 360);
+			return d > 180 ? d - 360 : d;
+		}
 	}
 
 	public static class Random
