@@ -10,15 +10,6 @@ using Xunit;
 /// </summary>
 public class CombatTests : Play
 {
-	/// <summary>Level n's GamePlay (GameController, controlshide) and HUD, from Scenes.BusRoute (its
-	/// bus stays idle); the level begins at the next frame.</summary>
-	static GameController Level (int n)
-	{
-		GM.i_CurrentLevel = n;
-		Scenes.BusRoute ();
-		return Object.FindObjectOfType<GameController> ();
-	}
-
 	static GameObject Body (string name, string tag)
 	{
 		GameObject go = Scenes.Make (name);

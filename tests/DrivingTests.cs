@@ -15,13 +15,6 @@ public class DrivingTests : Play
 		return go;
 	}
 
-	/// <summary>GamePlay, PauseBtn, TimerText and TimerBg as level 1 holds them; the next frame begins the level.</summary>
-	static GameController Level ()
-	{
-		Scenes.BusRoute ();
-		return Object.FindObjectOfType<GameController> ();
-	}
-
 	static Vector3 Scale (GameObject go) => go.transform.localScale;
 
 	[Fact]
@@ -143,7 +136,7 @@ public class DrivingTests : Play
 	[Fact]
 	public void JointZoneOffersTheHitchAndHitchingSwapsTheCart ()
 	{
-		Level ();
+		Level (1);
 		GameObject quad = Body ("Quadbike");
 		joint hitch = quad.AddComponent<joint> ();
 		hitch.jointbtn = Scenes.Make ("JointBtn", null, false);
@@ -317,7 +310,7 @@ public class DrivingTests : Play
 	[Fact]
 	public void FireHidesTheHudAndEndsTheGame5sLater ()
 	{
-		GameController game = Level ();
+		GameController game = Level (1);
 		fires hazard = FireScene (out GameObject player, out GameObject fire);
 		GM.indicate = 1;
 		float seconds = GM.f_Seconds;
@@ -348,7 +341,7 @@ public class DrivingTests : Play
 	[Fact]
 	public void FireIsHarmlessAfterAWinDuringItsDelayOrOnceTheDialogIsUp ()
 	{
-		GameController game = Level ();
+		GameController game = Level (1);
 		FireScene (out GameObject player, out GameObject fire);
 		Engine.TriggerEnter (player, fire);
 		game.ShowLevelCompleteDialog ();
@@ -366,7 +359,7 @@ public class DrivingTests : Play
 	[Fact]
 	public void AttackerWalksToItsTargetAndEndsTheGameAfterBitingTheCar ()
 	{
-		GameController game = Level ();
+		GameController game = Level (1);
 		GameObject attacker = Body ("Attacker");
 		attacker.AddComponent<Animation> ();
 		attack enemy = attacker.AddComponent<attack> ();

@@ -18,4 +18,13 @@ public abstract class Play
 	}
 
 	protected static GameManager GM => GameManager.Instance;
+
+	/// <summary>Level n's GamePlay (GameController, controlshide, controloff), HUD, dialogs and bus,
+	/// from Scenes.BusRoute; the level begins at the next frame.</summary>
+	protected static GameController Level (int n)
+	{
+		GM.i_CurrentLevel = n;
+		Scenes.BusRoute ();
+		return Object.FindObjectOfType<GameController> ();
+	}
 }

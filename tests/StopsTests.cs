@@ -8,16 +8,6 @@ using Xunit;
 /// </summary>
 public class StopsTests : Play
 {
-	/// <summary>Builds the route for <paramref name="level"/> and runs its first frame
-	/// (GameController.Awake has reset the level state).</summary>
-	static GameController Level (int level)
-	{
-		GM.i_CurrentLevel = level;
-		Scenes.BusRoute ();
-		Engine.Frame ();
-		return Object.FindObjectOfType<GameController> ();
-	}
-
 	static GameObject Bus => GameObject.Find ("Bus");
 
 	static bool HudShown =>
@@ -51,6 +41,7 @@ public class StopsTests : Play
 	public void Level2StopsPlayTheirSceneThenFadeAndTheThirdStopWins ()
 	{
 		GameController game = Level (2);
+		Engine.Frame ();
 		Parkingnew stop = Bus.GetComponent<Parkingnew> ();
 		Actor (stop.passanger [2]);
 		Actor (stop.passanger [3]);
@@ -107,6 +98,7 @@ public class StopsTests : Play
 	public void LeavingTheBayEarlyEmptiesTheBarAndGivesPauseBack ()
 	{
 		Level (1);
+		Engine.Frame ();
 		Parkingnew stop = Bus.GetComponent<Parkingnew> ();
 		GameObject bay = GameObject.Find ("Parking");
 		tk2dButton pause = GameObject.Find ("PauseBtn").GetComponent<tk2dButton> ();
@@ -134,6 +126,7 @@ public class StopsTests : Play
 	public void EnemyCar1HoldsItsTrafficAndDropsUntilTheSceneRemovesIt ()
 	{
 		Level (10);
+		Engine.Frame ();
 		Parkingnew stop = Bus.GetComponent<Parkingnew> ();
 		GameObject traffic = Scenes.Make ("Traffic");
 		SWS.splineMove path = traffic.AddComponent<SWS.splineMove> ();
@@ -180,6 +173,7 @@ public class StopsTests : Play
 	static checkDistance Zone (int level)
 	{
 		Level (level);
+		Engine.Frame ();
 		checkDistance zone = Scenes.Make ("Zone").AddComponent<checkDistance> ();
 		zone.player = Bus;
 		zone.bar = Scenes.Make ("ZoneBar", null, false);
@@ -290,6 +284,7 @@ public class StopsTests : Play
 	{
 		PlayerPrefs.SetInt ("Dollars", dollars);
 		Level (level);
+		Engine.Frame ();
 		checkDistance1 station = Scenes.Make ("FuelStation").AddComponent<checkDistance1> ();
 		station.player = Bus;
 		station.bar = Scenes.Make ("StationBar", null, false);
@@ -374,6 +369,7 @@ public class StopsTests : Play
 		GM.carsno = carsno;
 		PlayerPrefs.SetInt ("Dollars", dollars);
 		Level (4);
+		Engine.Frame ();
 		Fuelanimation stop = Bus.AddComponent<Fuelanimation> ();
 		stop.cars = Scenes.Many ("Vehicle", 3, null, false);
 		stop.controls = Scenes.Many ("Drive", 12);
@@ -453,6 +449,7 @@ public class StopsTests : Play
 	{
 		GM.carsno = carsno;
 		Level (4);
+		Engine.Frame ();
 		Bus.AddComponent<RCC_CarControllerV3> ().speed = speed;
 		Bus.AddComponent<BikeControl> ().speed = speed;
 		fuel tank = Bus.AddComponent<fuel> ();
