@@ -21,10 +21,8 @@ public class Locomotion
 {
 	public Locomotion (Animator animator)
 	{
-		this.animator = animator;
 	}
 
-	public Animator animator { get; }
 	public float speed { get; private set; }
 	public float direction { get; private set; }
 

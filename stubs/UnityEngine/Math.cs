@@ -34,11 +34,9 @@ namespace UnityEngine
 		public static Vector3 zero => new Vector3 (0, 0, 0);
 		public static Vector3 one => new Vector3 (1, 1, 1);
 		public static Vector3 up => new Vector3 (0, 1, 0);
-		public static Vector3 down => new Vector3 (0, -1, 0);
 		public static Vector3 left => new Vector3 (-1, 0, 0);
 		public static Vector3 right => new Vector3 (1, 0, 0);
 		public static Vector3 forward => new Vector3 (0, 0, 1);
-		public static Vector3 back => new Vector3 (0, 0, -1);
 
 		public float magnitude => (float)Math.Sqrt (x * x + y * y + z * z);
 		public Vector3 normalized {
@@ -49,7 +47,6 @@ namespace UnityEngine
 		}
 
 		public static float Distance (Vector3 a, Vector3 b) => (a - b).magnitude;
-		public static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static Vector3 Cross (Vector3 a, Vector3 b) =>
 			new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		public static Vector3 Scale (Vector3 a, Vector3 b) => new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z);
@@ -230,12 +227,10 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
 		public static float Clamp (float value, float min, float max) => value < min ? min : value > max ? max : value;
 		public static float Clamp01 (float value) => Clamp (value, 0, 1);
 		public static float Repeat (float t, float length) => Clamp (t - (float)Math.Floor (t / length) * length, 0, length);
 		public static float Sin (float f) => (float)Math.Sin (f);
-		public static float Abs (float f) => Math.Abs (f);
 		public static float DeltaAngle (float current, float target)
 		{
 			float d = Repeat (target - current, 360);

@@ -21,9 +21,7 @@ namespace UnityEngine
 	public enum ScreenOrientation
 	{
 		Portrait = 1,
-		PortraitUpsideDown = 2,
 		LandscapeLeft = 3,
-		LandscapeRight = 4,
 	}
 
 	public static class Screen

@@ -88,8 +88,6 @@ namespace UnityEngine
 				if (this is MonoBehaviour mb) Engine.EnabledChanged (mb);
 			}
 		}
-
-		public bool isActiveAndEnabled => enabledSelf && owner.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour

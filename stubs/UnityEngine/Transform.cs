@@ -50,7 +50,6 @@ namespace UnityEngine
 		}
 
 		public Transform root => parentT == null ? this : parentT.root;
-		public int childCount => children.Count;
 
 		public void SetParent (Transform newParent, bool worldPositionStays = true)
 		{
