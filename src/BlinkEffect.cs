@@ -8,11 +8,16 @@ public class BlinkEffect : MonoBehaviour {
 	void Start () {
 	
 	}
+
+	// One blinking chain starts each time the script is turned on.
+	void OnEnable () {
+		check = true;
+		StartCoroutine (blinkEffect ());
+	}
 	
 	// Update is called once per frame
 	void Update () {
-		// A new coroutine is started every frame, while check is cleared only after two seconds.
-		StartCoroutine (blinkEffect ());
+		// Keeps check set while the script is on, so the chain goes on restarting itself.
 		check = true;
 	}
 	/// <summary>

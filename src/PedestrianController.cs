@@ -23,8 +23,8 @@ public class PedestrianController : MonoBehaviour
 
     void UpdateSpeed(out float carSpeed)
     {
-        // This is the world-space z velocity, not speed along the walker's own heading.
-        carSpeed = body.velocity.z;
+        // The speed along the walker's own heading, whichever way it faces.
+        carSpeed = Vector3.Dot(body.velocity, transform.forward);
     }
 
     void OnAIUpdate(float steering, float brake, float throttle, bool isUpSideDown)

@@ -34,15 +34,14 @@ public class SlideEffect : MonoBehaviour {
 	IEnumerator slideEffect(float angle,float time,float speed, string axis){
 		isSlideEffectDone = false;
 		yield return new WaitForSeconds (0.5f);
-		// Waits half a second before rotating, then waits the tween time before the component
-		// removes itself.
+		// Waits half a second before rotating; the component removes itself when the tween
+		// completes, in rotateDone.
 		iTween.RotateTo (gameObject, iTween.Hash (axis, angle, "time", time, "speed", speed, "onComplete", "rotateDone", "onCompleteTarget", gameObject));
-		yield return new WaitForSeconds (time);
-		Destroy (gameObject.GetComponent<SlideEffect> ());
 	}
 
-	public static void rotateDone(){
+	public void rotateDone(){
 		isSlideEffectDone = true;
+		Destroy (gameObject.GetComponent<SlideEffect> ());
 	}
 	~SlideEffect(){
 		angle  = 0 ;

@@ -97,14 +97,21 @@ public class atmcard : MonoBehaviour
         }
     }
     /// <summary>
-    /// Resets the scene to its state before the card went in. It clears the PIN counter and the
-    /// flags and restores the first prompt. Stars that are already lit are not hidden here.
+    /// Resets the scene to its state before the card went in. It clears the PIN counter, the lit
+    /// stars, the typed amount and the flags and restores the first prompt.
     /// </summary>
     public void belnetia()
     {
         GameManager.Instance.atmcardenter = false;
         GameManager.Instance.pincodeaccept = false;
         GameManager.Instance.pincode = 0;
+        stars[0].SetActive(false);
+        stars[1].SetActive(false);
+        stars[2].SetActive(false);
+        stars[3].SetActive(false);
+        enteredAmount = string.Empty;
+        amounttext.text = enteredAmount.ToString();
+        GameManager.Instance.amountcount = 0;
         card1.SetActive(false);
         mask.SetActive(false);
         card.SetActive(true);

@@ -16,9 +16,8 @@ public class cameffect : MonoBehaviour
             // Sine keeps each angle within plus or minus one degree. The X and Z axes shake at 30
             // and 20 radians per second.
             transform.localEulerAngles = new Vector3(Mathf.Sin(Time.time * 30), 0, Mathf.Sin(Time.time * 20));
-            // This call is queued again every frame while the flag is true. The first one to come
-            // due, 0.25 s after the shake starts, clears the flag.
-            Invoke("wait", 0.25f);
+            // Queued once per shake: 0.25 s after the shake starts it clears the flag.
+            if (!IsInvoking("wait")) Invoke("wait", 0.25f);
 
         }
         else

@@ -7,16 +7,13 @@ public class camermove : MonoBehaviour {
 	public Transform traget;
 	 void Start () {
 	
-		// Scaled once here, so each frame moves by this fixed amount.
-		speed = speed * Time.deltaTime;
-
-	
 	}
 	
 	
 	 void Update () {
 
-		transform.Translate(Vector3.right * speed);
+		// speed is in units per second, whatever the frame rate.
+		transform.Translate(Vector3.right * speed * Time.deltaTime);
 
 
 		transform.LookAt (traget);

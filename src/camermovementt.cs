@@ -7,16 +7,14 @@ public class camermovementt : MonoBehaviour
     
     void Start()
     {
+        // Units per second; Update scales it by each frame's deltaTime.
         speed = 2.5f;
-        // The first frame's deltaTime is fixed into speed. Movement is therefore per frame, e.g.
-        // 2.5 × 0.02 = 0.05 units each frame.
-        speed = speed * Time.deltaTime;
 
     }
 
     void Update()
     {
-        transform.Translate(Vector3.right * speed);
+        transform.Translate(Vector3.right * speed * Time.deltaTime);
         transform.LookAt(target);
     }	
 }

@@ -33,10 +33,9 @@ public class checkDistance : MonoBehaviour {
 	void Update () {
 		// Straight-line distance from the car to the zone centre, in world units.
 		zDist = Vector3.Distance(player.transform.position, transform.gameObject.transform.position);
-		// Both eulerAngles.y values lie in 0 to 360, so the difference ranges from -360 to 360.
-		// Headings on either side of the wrap, such as 358 and 2, give 356 and fall outside the ±7
-		// window.
-		y_euler = player.transform.eulerAngles.y - transform.gameObject.transform.eulerAngles.y;
+		// The heading difference wrapped to -180..180, so headings on either side of the wrap, such
+		// as 358 and 2, give -4 and fall inside the ±7 window.
+		y_euler = Mathf.DeltaAngle(transform.gameObject.transform.eulerAngles.y, player.transform.eulerAngles.y);
 		// At 3 units or more the progress is dropped. Between 1.25 and 3 units nothing resets, so
 		// the bar keeps its state.
 		if (zDist >= 3f) {
@@ -71,7 +70,7 @@ public class checkDistance : MonoBehaviour {
 				// the else branch.
 				if (filling.GetComponent<tk2dClippedSprite> ().ClipRect.width >= 1.0f) {
 					// Freezes the car for the scripted scene. unhide sets isKinematic back to
-					// false.
+					// false. hide turns this script off, so the scene starts once.
 					player.GetComponent<Rigidbody> ().isKinematic = true;
 					hide ();
 				}
@@ -88,6 +87,7 @@ public class checkDistance : MonoBehaviour {
 	/// timer, then starts the scene.
 	/// </summary>
 	public void hide(){
+		this.enabled = false;
 		if (GameManager.Instance.i_CurrentLevel == 1) 
 		{
 			if (GameManager.Instance.count == 1) {

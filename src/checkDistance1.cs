@@ -48,7 +48,7 @@ public class checkDistance1 : MonoBehaviour {
 	// Update is called once per frame
 	void  Update () {
 		zDist = Vector3.Distance(player.transform.position, this.gameObject.transform.position);
-		y_euler=player.transform.eulerAngles.y - this.gameObject.transform.eulerAngles.y;
+		y_euler=Mathf.DeltaAngle(this.gameObject.transform.eulerAngles.y, player.transform.eulerAngles.y);
         // Leaving beyond 3 units resets progress, so between 1.5 and 3 units the bar keeps
         // whatever it had but does not advance.
         if (zDist >= 3)
@@ -91,6 +91,8 @@ public class checkDistance1 : MonoBehaviour {
 	}
 	public void hide(){
 		this.enabled = false;
+		// The fill starts again from empty when the station comes back.
+		increse = 0;
 
 		// Price is fixed at 500 in the PlayerPrefs key "Dollars"; below that the player gets the
 		// out-of-money panel and no fuel.

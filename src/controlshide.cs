@@ -212,8 +212,8 @@ public class controlshide : MonoBehaviour {
 		if(GameManager.Instance.i_CurrentLevel==2){
 			arr[1].SetActive(true);
 			arr[2].SetActive(true);
-			// Level 2 leaves audio paused after the cutscene, while level 11 resumes it.
-			AudioListener.pause = true; 
+			// Both levels resume the audio that fadeOut paused for the cutscene.
+			AudioListener.pause = false; 
 		}else if(GameManager.Instance.i_CurrentLevel==11){
 			arr[3].SetActive(true);
 			arr[4].SetActive(true);

@@ -53,8 +53,8 @@ public class controlshift : MonoBehaviour {
 		shipbtn.SetActive(true);
 	}
 	/// <summary>
-	/// Reverses toop1: i returns to 1 and the crane goes back to a fixed local position; the truck
-	/// Rigidbody stays kinematic here.
+	/// Reverses toop1: i returns to 1, the crane goes back to a fixed local position and the truck
+	/// can be driven again.
 	/// </summary>
 	public void ship1(){
 		GameManager.Instance.i=1;
@@ -73,6 +73,7 @@ public class controlshift : MonoBehaviour {
 		truckcontrol[2].transform.localScale=new Vector3(2,2,2);
 		truckcontrol[3].transform.localScale=new Vector3(2,2,2);
 		boat.GetComponent<BarrelEffect>().enabled=true;
+		truck.GetComponent<Rigidbody>().isKinematic=false;
 		toopbtn.SetActive(true);
 		boatsaver.SetActive(true);
 	}

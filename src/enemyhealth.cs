@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class enemyhealth : MonoBehaviour
 {
 	/// <summary>
-	/// Only compared against 40 to choose the bigger hit; nothing in this class assigns it.
+	/// The player's speed at the moment of the hit, compared against 40 to choose the bigger hit.
 	/// </summary>
 	private float carspeed;
 	/// <summary>
@@ -182,6 +182,7 @@ public class enemyhealth : MonoBehaviour
 	/// </summary>
 	public void OnTriggerEnter (Collider col)
 	{
+		carspeed = player.GetComponent<RCC_CarControllerV3> ().speed;
 		if (col.gameObject.tag == "enemy1") {
 			if (GameManager.Instance.i_CurrentLevel == 1) {
 				// At a quarter per hit a full bar empties in 4 hits; at 0.333 the bar is still at

@@ -2,7 +2,7 @@ using UnityEngine;
 using SWS;
 
 /// <summary>
-/// Each frame, holds the path with Idle while the player is within 2.5 units, else resumes it with
+/// Each frame, holds the path with Idle while either player is within 2.5 units, else resumes it with
 /// Walk.
 /// </summary>
 public class enemystop : MonoBehaviour {
@@ -23,7 +23,7 @@ public class enemystop : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		zDist= Vector3.Distance (players[0].transform.position, gameObject.transform.position);
-		zDist= Vector3.Distance (players[1].transform.position, gameObject.transform.position);
+		zDist= Mathf.Min (zDist, Vector3.Distance (players[1].transform.position, gameObject.transform.position));
 		y_euler = players[0].transform.eulerAngles.y-gameObject.transform.eulerAngles.y;
 		y_euler = players[1].transform.eulerAngles.y-gameObject.transform.eulerAngles.y;
 		// After game over both movement and animation stay as last set.

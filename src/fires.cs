@@ -34,8 +34,9 @@ public class fires : MonoBehaviour
     }
     public void OnTriggerEnter(Collider cool)
     {
-        // popcheck 0 means no game-over popup yet; wait sets it to 1 so later fires do nothing.
-        if (cool.tag == "fire" && GameManager.Instance.popcheck == 0)
+        // popcheck 0 means no game-over popup yet; wait sets it to 1 so later fires do nothing, and
+        // a fire touched while wait is pending does nothing either.
+        if (cool.tag == "fire" && GameManager.Instance.popcheck == 0 && !IsInvoking("wait"))
         {
             Debug.Log("firehit11");
             // indicate chooses which fire object in fir to show; any value other than 1 or 2 shows

@@ -61,9 +61,10 @@ public class levelselection : MonoBehaviour {
 		Debug.Log(GameManager.Instance.i_CurrentLevel);
 
 		// Arriving with level 7 or above opens on the second page. Page 0 slides out to x -10 and
-		// page 1 in to x 0.5, the same moves next1 makes from i == 1, but i is left at 1 here.
+		// page 1 in to x 0.5, the same moves next1 makes from i == 1, and i moves on to 2 as there.
 		if(GameManager.Instance.i_CurrentLevel>=7)
 		{
+			i = 2;
 			iTween.MoveTo(environmentlevels[0],iTween.Hash("x",-10.0f,"easeType", iTween.EaseType.linear,"time",.1f, "islocal",true));
 			iTween.MoveTo(environmentlevels[1],iTween.Hash("x",.5f,"easeType", iTween.EaseType.linear,"time",.2f, "islocal",true));
 			next.SetActive(false);
@@ -246,7 +247,7 @@ public class levelselection : MonoBehaviour {
 				{
 	
 				loadingimage[11].SetActive(true);
-                load = 12;
+                load = 13;
                 StartCoroutine(fadeIn () );
 				}
                 else if(load == 13)
@@ -366,6 +367,12 @@ public class levelselection : MonoBehaviour {
 	
 				loadingimage[29].SetActive(true);
                 load = 31;
+                StartCoroutine(fadeIn () );
+				}
+                else if(load == 31)
+				{
+				loadingimage[30].SetActive(true);
+                load = 32;
                 StartCoroutine(fadeIn () );
 				}
                 else if(load == 32)
@@ -660,10 +667,10 @@ public class levelselection : MonoBehaviour {
 					TsAdsManager.ShowAdmobInterstitial();
 	}
 	/// <summary>
-	/// i is the paging cursor. From 1 this slides to the second page. From 2 to 7 it hides levels[i
-	/// - 1] and shows levels[i], with play1 shown only if that level's flag is clear. From 7 and
-	/// from 11, i wraps to 0, and the next call from 0 only resets i, level and levelselect to 1
-	/// without moving any page.
+	/// i is the paging cursor. From 1 this slides to the second page. From 2 to 11 it hides
+	/// levels[i - 1] and shows levels[i], with play1 shown only if that level's flag is clear. From
+	/// 11, i wraps to 0, and the next call from 0 only resets i, level and levelselect to 1 without
+	/// moving any page.
 	/// </summary>
 	public void next1()
 	{
@@ -766,7 +773,7 @@ public class levelselection : MonoBehaviour {
 		else if(i == 7)
 		{
 			level = 8;
-			i = 0;
+			i = 8;
 			levelselect = 8;
 			levels[6].SetActive(false);
 			levels[7].SetActive(true);
@@ -781,23 +788,33 @@ public class levelselection : MonoBehaviour {
 		}
 		else if(i == 8)
 		{
-			// From 8 to 11, levelselect is not updated, and play1 is only hidden for a locked
-			// level, never shown.
 			level = 9;
 			i = 9;
+			levelselect = 9;
 			levels[7].SetActive(false);
 			levels[8].SetActive(true);
+			if(!PlayerPrefsX.GetBool("LEVEL_9_LOCKED"))
+			{
+			play1.SetActive(true);
+			}
+			else{
+				play1.SetActive(false);
+			}
 			a++;
 		}
 		else if(i == 9)
 		{
 			level = 10;
 			i = 10;
+			levelselect = 10;
 			levels[8].SetActive(false);
 			levels[9].SetActive(true);
 			if(PlayerPrefsX.GetBool("LEVEL_10_LOCKED"))
 			{
 			play1.SetActive(false);
+			}
+			else{
+				play1.SetActive(true);
 			}
 			a++;
 		}
@@ -805,11 +822,15 @@ public class levelselection : MonoBehaviour {
 		{
 			level = 11;
 			i = 11;
+			levelselect = 11;
 			levels[9].SetActive(false);
 			levels[10].SetActive(true);
 			if(PlayerPrefsX.GetBool("LEVEL_11_LOCKED"))
 			{
 			play1.SetActive(false);
+			}
+			else{
+				play1.SetActive(true);
 			}
 			a++;
 		}
@@ -817,11 +838,15 @@ public class levelselection : MonoBehaviour {
 		{
 			level = 12;
 			i = 0;
+			levelselect = 12;
 			levels[10].SetActive(false);
 			levels[11].SetActive(true);
 			if(PlayerPrefsX.GetBool("LEVEL_12_LOCKED"))
 			{
 			play1.SetActive(false);
+			}
+			else{
+				play1.SetActive(true);
 			}
 			a++;
 		}
@@ -844,9 +869,8 @@ public class levelselection : MonoBehaviour {
 		back.SetActive(true);
 	}
 	/// <summary>
-	/// This mostly mirrors next1 one step backwards. The 12 branch tests level, not i, so it runs
-	/// whatever i holds once level is 12. The steps from 11 and 10 show play1 when the level is
-	/// unlocked and never hide it. From 2 it slides back to the first page and swaps the arrows.
+	/// This mirrors next1 one step backwards. The 12 branch tests level, not i, so it runs whatever
+	/// i holds once level is 12. From 2 it slides back to the first page and swaps the arrows.
 	/// </summary>
 	public void back1()
 	{
@@ -862,30 +886,76 @@ public class levelselection : MonoBehaviour {
 		{
 			level = 11;
 			i = 11;
+			levelselect = 11;
 			levels[11].SetActive(false);
 			levels[10].SetActive(true);
 			if(!PlayerPrefsX.GetBool("LEVEL_11_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
+			else{
+				play1.SetActive(false);
+			}
 		}
 		else if(i == 11)
 		{
 			level = 10;
 			i = 10;
+			levelselect = 10;
 			levels[10].SetActive(false);
 			levels[9].SetActive(true);
 			if(!PlayerPrefsX.GetBool("LEVEL_10_LOCKED"))
 			{
 			play1.SetActive(true);
 			}
+			else{
+				play1.SetActive(false);
+			}
 		}
 		else if(i == 10)
 		{
 			level = 9;
 			i = 9;
+			levelselect = 9;
 			levels[9].SetActive(false);
 			levels[8].SetActive(true);
+			if(!PlayerPrefsX.GetBool("LEVEL_9_LOCKED"))
+			{
+			play1.SetActive(true);
+			}
+			else{
+				play1.SetActive(false);
+			}
+		}
+		else if(i == 9)
+		{
+			level = 8;
+			i = 8;
+			levelselect = 8;
+			levels[8].SetActive(false);
+			levels[7].SetActive(true);
+			if(!PlayerPrefsX.GetBool("LEVEL_8_LOCKED"))
+			{
+			play1.SetActive(true);
+			}
+			else{
+				play1.SetActive(false);
+			}
+		}
+		else if(i == 8)
+		{
+			level = 7;
+			i = 7;
+			levelselect = 7;
+			levels[7].SetActive(false);
+			levels[6].SetActive(true);
+			if(!PlayerPrefsX.GetBool("LEVEL_7_LOCKED"))
+			{
+			play1.SetActive(true);
+			}
+			else{
+				play1.SetActive(false);
+			}
 		}
 		else if(i == 7)
 		{

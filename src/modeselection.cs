@@ -243,7 +243,7 @@ public class modeselection : MonoBehaviour
 			PlayerPrefs.SetInt ("Dollars", PlayerPrefs.GetInt ("Dollars") - 1000);
 			PlayerPrefs.SetInt ("environment1",1);
 			unlock.SetActive (false);
-			msele.SetActive (true);
+			msele1.SetActive (true);
 			loc[0].SetActive(false);
 			notenough.SetActive (false);
 			GameManager.Instance.environment = 2;
@@ -251,7 +251,7 @@ public class modeselection : MonoBehaviour
 			PlayerPrefs.SetInt ("Dollars", PlayerPrefs.GetInt("Dollars") - 3000);
 			PlayerPrefs.SetInt ("environment2",1);
 			unlock.SetActive (false);
-			msele.SetActive (true);
+			msele1.SetActive (true);
 			loc[1].SetActive(false);
 			notenough.SetActive (false);
 			GameManager.Instance.environment = 3;

@@ -47,9 +47,9 @@ public class scale1 : MonoBehaviour
     }
     void Update()
     {
-        // Unlike scale, this runs on every level whenever point is 3, restarting the tween every
-        // frame with the level 2 scale whatever the current level is.
-        if (GameManager.Instance.point == 3)
+        // As in scale, point 3 retargets the marker on levels 1 to 4 only, where the marker model
+        // takes this size; this runs every frame while point holds that value.
+        if (GameManager.Instance.i_CurrentLevel <= 4 && GameManager.Instance.point == 3)
         {
             iTween.ScaleTo(gameObject, iTween.Hash("x", 0.69f, "y", 0.2f, "z", 1.92f, "time", 0.5f, "easetype", iTween.EaseType.easeOutElastic, "loopType", iTween.LoopType.pingPong));
         }

@@ -1,8 +1,11 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class timerincrease : MonoBehaviour {
 	int a;
 	int i;
+	// The slots picked up, in order; each wait brings back the oldest.
+	Queue<int> picked = new Queue<int> ();
 public	GameObject[] timers;
 	public GameObject sound;
 		// Use this for initialization
@@ -35,6 +38,7 @@ public	GameObject[] timers;
 			else {
 				i=3;
 			}
+			picked.Enqueue (i);
 
 			if(a==0){
 			cool.gameObject.SetActive(false);
@@ -55,10 +59,10 @@ public	GameObject[] timers;
 
 	}
 	/// <summary>
-	/// Reactivates only the most recent pickup, so a second pickup within 20 seconds overwrites i
-	/// and the first one never returns.
+	/// Reactivates the pickup taken 20 seconds earlier; each pickup has its own wait.
 	/// </summary>
 	public void wait(){
+		i = picked.Dequeue ();
 		if (i == 1) {
 			timers[0].SetActive (true);
 		}

@@ -80,6 +80,8 @@ public class traincontrol : MonoBehaviour {
                     this.gameObject.GetComponent<AudioSource>().Stop();
                     GameManager.Instance.b_IsTimeEnable = false;
                     this.gameObject.GetComponent<splineMove>().Pause();
+                    // The crash is heard while the rest of the audio is paused.
+                    hit.collider.GetComponent<AudioSource>().ignoreListenerPause = true;
                     hit.collider.GetComponent<AudioSource>().Play();
                     hit.collider.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
                     ControlsOff();
@@ -138,6 +140,8 @@ public class traincontrol : MonoBehaviour {
                     this.gameObject.GetComponent<AudioSource>().Stop();
                     GameManager.Instance.b_IsTimeEnable = false;
                     this.gameObject.GetComponent<splineMove>().Pause();
+                    // The crash is heard while the rest of the audio is paused.
+                    hit.collider.GetComponent<AudioSource>().ignoreListenerPause = true;
                     hit.collider.GetComponent<AudioSource>().Play();
                     hit.collider.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
                     ControlsOff();
@@ -240,8 +244,10 @@ public class traincontrol : MonoBehaviour {
     }
     public void ok()
     {
-        // Each call schedules the next one 10 s later, so one outside call starts a step that
-        // repeats for good, and every further outside call starts another chain.
+        // Each call schedules the next one 10 s later, in place of any step still pending, so one
+        // chain of steps runs until the level is won, lost or out of time.
+        CancelInvoke("ok");
+        if (GameManager.Instance.gamewin || GameManager.Instance.gameover || GameManager.Instance.time) return;
         Invoke("ok", 10);
 
         if (GameManager.Instance.i_CurrentLevel == 5)
@@ -419,10 +425,6 @@ public class traincontrol : MonoBehaviour {
     public void brake()
     {
         {
-            // splineMove gets the speed from before the decrement, so each brake call applies the
-            // previous step's value.
-            this.gameObject.GetComponent<splineMove>().ChangeSpeed(speed);
-
             if (speed >= 0)
             {
                 if (speed == 0)
@@ -433,6 +435,8 @@ public class traincontrol : MonoBehaviour {
                 }
                 else { speed--; }
             }
+            // splineMove gets the speed after the step, as the shown speed does.
+            this.gameObject.GetComponent<splineMove>().ChangeSpeed(speed);
         }
     }
     public void reverse()

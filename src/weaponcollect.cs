@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections.Generic;
 
 /// <summary>
 /// Spawns one random pickup at a time on an Invoke timer and applies it when this object, tagged
@@ -15,7 +16,9 @@ public class weaponcollect : MonoBehaviour {
 	public GameObject[] health;
 	public GameObject[] missile;
 	public GameObject[] fire;
-	int no, mis, heal, fir;
+	int no, mis, heal, fir, lowheal;
+	// The low-health pickups shown, in order; each disableheal hides the oldest.
+	Queue<int> lowheals = new Queue<int> ();
 
 	bool check;
 	bool check1;
@@ -54,28 +57,28 @@ public class weaponcollect : MonoBehaviour {
 		if (filling.GetComponent <Image>().fillAmount < 0.25f && check == false) {
 		
 			check = true;
-			// Random.Range with int bounds excludes the upper bound, so heal is 0, 1 or 2, and
+			// Random.Range with int bounds excludes the upper bound, so lowheal is 0, 1 or 2, and
 			// health needs at least three entries.
-			heal = Random.Range (0, 3);
-			if (heal == 0) {
+			lowheal = Random.Range (0, 3);
+			lowheals.Enqueue (lowheal);
+			if (lowheal == 0) {
 				
 				health [0].SetActive (true);
 				health [0].GetComponent <AudioSource> ().Play ();
-				// disable reads no and heal together, so what it hides is decided by no as it
-				// stands when the timer fires, not by this branch.
-				Invoke ("disable", 15f);
+				// disableheal hides this pickup; the spawn cycle's own pickup is left to disable.
+				Invoke ("disableheal", 15f);
 			
-			} else if (heal == 1) {			
+			} else if (lowheal == 1) {			
 				
 				health [1].SetActive (true);
 				health [1].GetComponent <AudioSource> ().Play ();
-				Invoke ("disable", 15f);
+				Invoke ("disableheal", 15f);
 			
-			} else if (heal == 2) {
+			} else if (lowheal == 2) {
 				
 				health [2].SetActive (true);
 				health [2].GetComponent <AudioSource> ().Play ();
-				Invoke ("disable", 15f);
+				Invoke ("disableheal", 15f);
 
 			}
 				
@@ -139,8 +142,8 @@ public class weaponcollect : MonoBehaviour {
 
 				this.gameObject.GetComponent <AudioSource> ().Play ();
 				col.gameObject.SetActive (false);
-				// This timer runs alongside any disable timer from the spawn, so several active
-				// cycles can build up over time.
+				// The next spawn comes 25 seconds after the pickup; active then drops the
+				// spawn's own disable timer, so only one cycle runs.
 				Invoke("active",25f);
 			
 
@@ -205,6 +208,9 @@ public class weaponcollect : MonoBehaviour {
 	/// </summary>
 	public void active()
 	{
+		// A new cycle replaces the timers still pending from the last one.
+		CancelInvoke ("active");
+		CancelInvoke ("disable");
 		check = false;
 		check1 = false;
 		check2 = false;
@@ -297,7 +303,7 @@ public class weaponcollect : MonoBehaviour {
 
 	/// <summary>
 	/// Hides the pickup recorded by no, mis, fir and heal, then schedules active, so the spawn
-	/// cycle continues whether or not anything was collected.
+	/// cycle continues when nothing was collected.
 	/// </summary>
 	public void disable()
 	{
@@ -365,5 +371,13 @@ public class weaponcollect : MonoBehaviour {
 		}
 
 
+	}
+
+	/// <summary>
+	/// Hides the health pickup that Update showed at low health 15 seconds earlier.
+	/// </summary>
+	public void disableheal()
+	{
+		health [lowheals.Dequeue ()].SetActive (false);
 	}
 }

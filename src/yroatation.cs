@@ -42,7 +42,8 @@ public class yroatation : MonoBehaviour {
 
 		}
 
-		else if (player.GetComponent<RCC_CarControllerV3>().speed < 2.5  && GameManager.Instance.water == true) {
+		// Slow in water, or out of the water at any speed, the spray goes off.
+		else if (player.GetComponent<RCC_CarControllerV3>().speed < 2.5  || GameManager.Instance.water == false) {
 		
 			particles [0].SetActive (false);
 			particles [1].SetActive (false);

@@ -36,7 +36,9 @@ public class CombatTests : Play
 	static enemyhealth Rammer (out GameObject player, out GameObject winpoint, params GameObject[] cars)
 	{
 		player = Body ("Player", "Player");
+		player.AddComponent<RCC_CarControllerV3> ();
 		enemyhealth health = player.AddComponent<enemyhealth> ();
+		health.player = player;
 		health.barfilling = Enumerable.Range (0, 3).Select (k => Bar ("EnemyBar" + k)).ToArray ();
 		health.fire = Scenes.Many ("Fire", 3, null, false);
 		health.cars = cars;
@@ -73,7 +75,11 @@ public class CombatTests : Play
 		Assert.False (car1.activeSelf);
 		Assert.Equal (6f, winpoint.transform.localPosition.y);
 
-		for (int k = 0; k < 4; k++) Touch (player, car2);
+		// Above 40 a ram takes a third.
+		player.GetComponent<RCC_CarControllerV3> ().speed = 50;
+		Touch (player, car2);
+		Assert.Equal (0.667f, health.barfilling [2].fillAmount, 3);
+		for (int k = 0; k < 3; k++) Touch (player, car2);
 		Assert.Equal (2, GM.enemy);
 		Engine.Run (0.5f);
 		Assert.Equal (3f, winpoint.transform.localPosition.y, 2);
@@ -279,6 +285,10 @@ public class CombatTests : Play
 		Engine.Frame ();
 		Assert.Equal ("4", collect.shoottext.text);
 		Assert.Equal ("2", collect.missiletext.text);
+		// The three pickups lead to one next spawn, and one timer to hide it.
+		Engine.Run (25.1f);
+		Assert.Equal (0, Pending (collect, "active"));
+		Assert.Equal (1, Pending (collect, "disable"));
 	}
 
 	[Theory]
@@ -297,15 +307,23 @@ public class CombatTests : Play
 	}
 
 	[Fact]
-	public void LowHealthShowsOneHealthPickup ()
+	public void LowHealthShowsOneHealthPickupFor15s ()
 	{
 		Level (1);
 		weaponcollect collect = Collector (out _);
+		Engine.Run (0.5f);
 		collect.filling.fillAmount = 0.2f;
 		Engine.Frames (10);
 		GameObject shown = Assert.Single (collect.health, p => p.activeSelf);
 		Assert.True (shown.GetComponent<AudioSource> ().isPlaying);
 		Assert.DoesNotContain (collect.missile.Concat (collect.fire), p => p.activeSelf);
+		// Health back up. The first spawn comes at 15 s; the low-health pickup goes at 15.5 s and
+		// leaves the spawn's own timers alone.
+		collect.filling.fillAmount = 1;
+		Engine.Run (15f);
+		Assert.False (shown.activeSelf);
+		Assert.Equal (0, Pending (collect, "active"));
+		Assert.Equal (1, Pending (collect, "disable"));
 	}
 
 	// J26: controlshide on GamePlay, LevelComplete on the cannon's shots, shiphealth on the ships.
@@ -403,7 +421,7 @@ public class CombatTests : Play
 		Assert.False (hide.cam2.activeSelf);
 		Assert.True (GameObject.Find ("PauseBtn").GetComponent<tk2dButton> ().enabled);
 		Assert.Equal (new Vector3 (2, 2, 2), hide.controls [3].transform.localScale);
-		Assert.True (AudioListener.pause);
+		Assert.False (AudioListener.pause);
 	}
 
 	static shiphealth Ship (string name, GameObject[] models, GameObject[] arrows, GameObject enemybar)
@@ -577,7 +595,7 @@ public class CombatTests : Play
 		Assert.True (shift.cam.activeSelf && shift.toopbtn.activeSelf && shift.boatsaver.activeSelf && shift.camer.activeSelf);
 		Assert.Equal (new Vector3 (-1881f, 6.37f, 474f), shift.too2.transform.localPosition);
 		Assert.Equal (new Vector3 (2, 2, 2), shift.truckcontrol [3].transform.localScale);
-		Assert.True (shift.truck.GetComponent<Rigidbody> ().isKinematic);
+		Assert.False (shift.truck.GetComponent<Rigidbody> ().isKinematic);
 		Engine.Run (0.5f);
 		Assert.Equal (Mathf.Sin (Time.time * 2) * 2, Angle (boat.localEulerAngles.x), 3);
 	}

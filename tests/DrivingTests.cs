@@ -194,14 +194,16 @@ public class DrivingTests : Play
 	}
 
 	[Fact]
-	public void SecondTimePickupWithin20sLeavesTheFirstHidden ()
+	public void TwoTimePickupsWithin20sEachComeBack20sAfterTheirOwn ()
 	{
 		TimePickups (out GameObject player, out GameObject[] pickups);
 		Engine.TriggerEnter (player, pickups [0]);
 		Engine.Run (5f);
 		Engine.TriggerEnter (player, pickups [1]);
-		Engine.Run (25f);
-		Assert.False (pickups [0].activeSelf);
+		Engine.Run (15.1f);
+		Assert.True (pickups [0].activeSelf);
+		Assert.False (pickups [1].activeSelf);
+		Engine.Run (5f);
 		Assert.True (pickups [1].activeSelf);
 	}
 

@@ -182,6 +182,15 @@ public class MenuFlowTests : Play
 		Assert.Equal ((0.5f, -10f), (X (pages [0]), X (pages [1])));
 		Assert.Equal ((true, false), (list.next.activeSelf, list.back.activeSelf));
 
+		// On the second page the cursor steps one level at a time, past 8 and back.
+		for (int k = 0; k < 8; k++) list.next1 ();
+		Assert.True (list.levels [8].activeSelf);
+		Assert.False (list.levels [7].activeSelf);
+		list.back1 ();
+		list.back1 ();
+		Assert.True (list.levels [6].activeSelf);
+		Assert.False (list.levels [7].activeSelf || list.levels [8].activeSelf);
+
 		GM.nextlevel = true;
 		list.backlevl ();
 		Assert.True (GM.backlevel);
@@ -390,6 +399,10 @@ public class MenuFlowTests : Play
 		Assert.Equal ((false, true), (list.next.activeSelf, list.back.activeSelf));
 		Engine.Run (0.2f);
 		Assert.Equal ((-10f, 0.5f), (X (list.environmentlevels [0]), X (list.environmentlevels [1])));
+		Press ("BackPage");
+		Engine.Run (0.2f);
+		Assert.Equal ((0.5f, -10f), (X (list.environmentlevels [0]), X (list.environmentlevels [1])));
+		Assert.Equal ((true, false), (list.next.activeSelf, list.back.activeSelf));
 	}
 
 	[Fact]

@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -18,6 +20,16 @@ public abstract class Play
 	}
 
 	protected static GameManager GM => GameManager.Instance;
+
+	static IEnumerable EngineList (string name) => (IEnumerable)typeof (Engine).GetField (name, BindingFlags.NonPublic | BindingFlags.Static).GetValue (null);
+
+	/// <summary>The Invoke calls of method still pending on script, read off the engine stand-in.</summary>
+	protected static int Pending (MonoBehaviour script, string method) =>
+		EngineList ("invokes").Cast<(MonoBehaviour owner, string method, double due)> ().Count (c => c.owner == script && c.method == method);
+
+	/// <summary>The coroutines running on script.</summary>
+	protected static int Routines (MonoBehaviour script) =>
+		EngineList ("coroutines").Cast<Coroutine> ().Count (c => typeof (Coroutine).GetField ("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (c) == script);
 
 	/// <summary>Level n's GamePlay (GameController, controlshide, controloff), HUD, dialogs and bus,
 	/// from Scenes.BusRoute; the level begins at the next frame.</summary>

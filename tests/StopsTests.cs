@@ -230,6 +230,8 @@ public class StopsTests : Play
 		Engine.Run (4.5f);
 		Assert.True (GM.gamewin);
 		Assert.True (zone.anim [0].GetComponent<Animation> ().isPlaying);
+		// The bus stays in the zone, and the ending is started once.
+		Assert.Equal (1, Pending (zone, "wait"));
 		Assert.Equal (timeRanOut ? 1 : 0, GM.check1);
 		Engine.Run (6f);
 		Assert.Equal (!timeRanOut, game.levelCompleteDialog.activeSelf);
@@ -325,10 +327,15 @@ public class StopsTests : Play
 		Assert.False (Bus.GetComponent<Rigidbody> ().isKinematic);
 		Assert.False (station.gameObject.activeSelf);
 
-		Bus.transform.position = new Vector3 (0, 0, 20);
+		// Waiting 2 units away, the bus is back at the pump when the station returns: its bar
+		// starts again from empty.
+		Bus.transform.position = new Vector3 (0, 0, 2);
 		Engine.Run (30f);
 		Assert.True (station.gameObject.activeSelf);
+		Bus.transform.position = Vector3.zero;
+		Engine.Frame ();
 		Assert.Equal (700, PlayerPrefs.GetInt ("Dollars"));
+		Assert.InRange (station.filling.GetComponent<tk2dClippedSprite> ().ClipRect.width, 0, 0.05f);
 	}
 
 	// J10: under 500 Dollars the out-of-money panel shows for 3 s and nothing is bought.

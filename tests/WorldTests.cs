@@ -79,10 +79,9 @@ public class WorldTests : Play
 		Assert.True (train.GetComponent<AudioSource> ().isPlaying);
 		Engine.Run (10.1f);
 		Assert.Equal ("12", train.sp.text);
-		// brake hands the spline the speed from before its step.
 		train.brake ();
 		Assert.Equal (1, train.speed);
-		Assert.Equal (2, spline.speed);
+		Assert.Equal (1, spline.speed);
 
 		Block ("Complete", new Vector3 (-1.5f, 0, 0));
 		Engine.Frame ();
@@ -99,6 +98,9 @@ public class WorldTests : Play
 		Assert.False (game.levelCompleteDialog.activeSelf);
 		Engine.Run (0.6f);
 		Assert.True (game.levelCompleteDialog.activeSelf);
+		// The throttle's steps end with the level.
+		Assert.Equal (0, train.speed);
+		Assert.False (train.GetComponent<AudioSource> ().isPlaying);
 	}
 
 	[Fact]
@@ -107,7 +109,10 @@ public class WorldTests : Play
 		traincontrol train = Train (5, out GameController game);
 		train.slider.GetComponent<Slider> ().value = 0.5f;
 		train.ok ();
-		Engine.Run (50.1f);
+		Engine.Run (5f);
+		// A second press steps at once and restarts the 10 s steps from there.
+		train.ok ();
+		Engine.Run (45.1f);
 		Assert.Equal ("36", train.sp.text);
 
 		GameObject complete = Block ("Complete", new Vector3 (-1.5f, 0, 20));
@@ -181,8 +186,9 @@ public class WorldTests : Play
 		GM.i_CurrentLevel = 10;
 		GameObject player = Scenes.Make ("Player"), other = Scenes.Make ("Player2");
 		player.transform.position = new Vector3 (0, 0, 8);
-		other.transform.position = new Vector3 (1, 0, 0);
+		other.transform.position = new Vector3 (-30, 0, 0);
 		GameObject enemy = Scenes.Make ("Enemy");
+		enemy.transform.position = new Vector3 (-20, 0, 0);
 		splineMove enemyPath = enemy.AddComponent<splineMove> ();
 		Animation enemyAnim = enemy.AddComponent<Animation> ();
 		enemy.AddComponent<enemystop> ().players = new[] { other, player };
@@ -209,7 +215,6 @@ public class WorldTests : Play
 
 		Engine.Frame ();
 		Engine.Run (1f);
-		// enemystop measures players[1] only: players[0] one unit away is ignored.
 		Assert.False (enemyPath.paused);
 		Assert.True (enemyAnim.IsPlaying ("Walk"));
 		Assert.True (carPath.paused);
@@ -221,6 +226,8 @@ public class WorldTests : Play
 		Near (-1200, roll.wheel2.AntiRollBarForce, 0.01f);
 
 		player.transform.position = new Vector3 (0, 0, 2);
+		// enemystop holds for either player: players[0] one unit away, players[1] far.
+		other.transform.position = new Vector3 (-20, 0, 1);
 		ai.OnUpdateAI (0.5f, 0.3f, 0.8f, false);
 		Engine.Frame ();
 		Assert.True (enemyPath.paused);
@@ -236,6 +243,10 @@ public class WorldTests : Play
 		body.velocity = new Vector3 (1, 0, 3);
 		ai.UpdateCarSpeed (out float carSpeed);
 		Assert.Equal (3, carSpeed);
+		// The speed is along the walker's heading: facing +x, the x velocity.
+		body.transform.eulerAngles = new Vector3 (0, 90, 0);
+		ai.UpdateCarSpeed (out carSpeed);
+		Near (1, carSpeed);
 	}
 
 	[Fact]
@@ -281,6 +292,13 @@ public class WorldTests : Play
 		car.speed = 2;
 		Engine.Frames (2);
 		Turned (wheel.gameObject, new Vector3 (30, 0, 0), 0.1f);
+		Assert.All (wheel.particles, p => Assert.False (p.activeSelf));
+		car.speed = 5;
+		Engine.Frame ();
+		Assert.All (wheel.particles, p => Assert.True (p.activeSelf));
+		// Out of the water the spray goes off at any speed.
+		GM.water = false;
+		Engine.Frame ();
 		Assert.All (wheel.particles, p => Assert.False (p.activeSelf));
 	}
 
@@ -348,7 +366,7 @@ public class WorldTests : Play
 	}
 
 	[Fact]
-	public void MarkersPulseToTheirLevelSizeAndScale1FollowsPoint3 ()
+	public void MarkersPulseToTheirLevelSizeAndPoint3LeavesThemOnLevel10 ()
 	{
 		GM.i_CurrentLevel = 10;
 		GameObject[] all = Markers ();
@@ -362,11 +380,11 @@ public class WorldTests : Play
 		Engine.Run (0.5f);
 		Assert.All (all, m => Near (Vector3.one, m.transform.localScale));
 
-		// Point 3 retargets scale1 on every level; scale only on levels 1 to 4.
+		// Point 3 retargets scale and scale1 on levels 1 to 4 only.
 		GM.point = 3;
-		Engine.Frames (26);
-		Near (new Vector3 (0.69f, 0.2f, 1.92f), all [1].transform.localScale);
-		Assert.InRange (all [0].transform.localScale.x, level10 [0].x, 1);
+		Engine.Frames (25);
+		Near (level10 [1], all [1].transform.localScale);
+		Near (level10 [0], all [0].transform.localScale);
 	}
 
 	[Fact]
@@ -465,6 +483,8 @@ public class WorldTests : Play
 		Near (51 * 0.02f, Vector3.Distance (Vector3.zero, pan1.transform.position), 0.05f);
 		Assert.True (dots.dots [1].activeSelf);
 
+		Assert.Equal (1, Routines (blink));
+
 		Engine.Run (2.1f);
 		Assert.Equal (Color.white, text.color);
 		Assert.All (dots.dots, d => Assert.False (d.activeSelf));
@@ -478,5 +498,12 @@ public class WorldTests : Play
 		Engine.Run (15f);
 		Assert.False (body.cars [0].activeSelf);
 		Assert.True (body.cars [1].activeSelf);
+
+		// The cameras move by their speed per second of game time, whatever the frame's length.
+		Vector3 at = pan.transform.position, at1 = pan1.transform.position;
+		Time.timeScale = 0.5f;
+		Engine.Frames (10);
+		Near (10 * 0.01f * 2.5f, Vector3.Distance (at, pan.transform.position), 0.005f);
+		Near (10 * 0.01f, Vector3.Distance (at1, pan1.transform.position), 0.005f);
 	}
 }

@@ -31,6 +31,7 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public bool isPlaying { get; private set; }
+		public bool ignoreListenerPause { get; set; }
 
 		public void Play () => isPlaying = true;
 		public void Stop () => isPlaying = false;

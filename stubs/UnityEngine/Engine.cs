@@ -209,6 +209,8 @@ namespace UnityEngine
 		}
 
 		internal static void Invoke (MonoBehaviour owner, string method, float delay) => invokes.Add ((owner, method, time + delay));
+		internal static void CancelInvoke (MonoBehaviour owner, string method) => invokes.RemoveAll (c => c.owner == owner && c.method == method);
+		internal static bool IsInvoking (MonoBehaviour owner, string method) => invokes.Any (c => c.owner == owner && c.method == method);
 
 		static void RunInvokes ()
 		{

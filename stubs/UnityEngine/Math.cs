@@ -47,6 +47,7 @@ namespace UnityEngine
 		}
 
 		public static float Distance (Vector3 a, Vector3 b) => (a - b).magnitude;
+		public static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static Vector3 Cross (Vector3 a, Vector3 b) =>
 			new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		public static Vector3 Scale (Vector3 a, Vector3 b) => new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z);
@@ -229,6 +230,7 @@ namespace UnityEngine
 	{
 		public static float Clamp (float value, float min, float max) => value < min ? min : value > max ? max : value;
 		public static float Clamp01 (float value) => Clamp (value, 0, 1);
+		public static float Min (float a, float b) => a < b ? a : b;
 		public static float Repeat (float t, float length) => Clamp (t - (float)Math.Floor (t / length) * length, 0, length);
 		public static float Sin (float f) => (float)Math.Sin (f);
 		public static float DeltaAngle (float current, float target)

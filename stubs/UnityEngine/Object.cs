@@ -95,6 +95,8 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public void Invoke (string methodName, float time) => Engine.Invoke (this, methodName, time);
+		public void CancelInvoke (string methodName) => Engine.CancelInvoke (this, methodName);
+		public bool IsInvoking (string methodName) => Engine.IsInvoking (this, methodName);
 		public Coroutine StartCoroutine (IEnumerator routine) => Engine.StartCoroutine (this, routine);
 
 		internal override Component CloneFor (GameObject go)
