@@ -29,7 +29,7 @@ public abstract class Play
 
 	/// <summary>The coroutines running on script.</summary>
 	protected static int Routines (MonoBehaviour script) =>
-		EngineList ("coroutines").Cast<Coroutine> ().Count (c => typeof (Coroutine).GetField ("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (c) == script);
+		EngineList ("coroutines").Cast<Coroutine> ().Count (c => ReferenceEquals (typeof (Coroutine).GetField ("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (c), script));
 
 	/// <summary>Level n's GamePlay (GameController, controlshide, controloff), HUD, dialogs and bus,
 	/// from Scenes.BusRoute; the level begins at the next frame.</summary>
