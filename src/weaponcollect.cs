@@ -16,7 +16,7 @@ public class weaponcollect : MonoBehaviour {
 	public GameObject[] health;
 	public GameObject[] missile;
 	public GameObject[] fire;
-	int no, mis, heal, fir, lowheal;
+	int no, mis, heal, fir;
 	// The low-health pickups shown, in order; each disableheal hides the oldest.
 	Queue<int> lowheals = new Queue<int> ();
 
@@ -59,7 +59,7 @@ public class weaponcollect : MonoBehaviour {
 			check = true;
 			// Random.Range with int bounds excludes the upper bound, so lowheal is 0, 1 or 2, and
 			// health needs at least three entries.
-			lowheal = Random.Range (0, 3);
+			int lowheal = Random.Range (0, 3);
 			lowheals.Enqueue (lowheal);
 			if (lowheal == 0) {
 				
