@@ -32,7 +32,7 @@ public class CombatTests : Play
 
 	static float Angle (float euler) => Mathf.DeltaAngle (0, euler);
 
-	// J23: enemyhealth on the player, moveup on the win point.
+	// enemyhealth on the player, moveup on the win point.
 	static enemyhealth Rammer (out GameObject player, out GameObject winpoint, params GameObject[] cars)
 	{
 		player = Body ("Player", "Player");
@@ -108,7 +108,7 @@ public class CombatTests : Play
 		Assert.True (car.activeSelf);
 	}
 
-	// J24: the player's car (EnemHealth, playerwin) and enemy cars with playheal and a Canvas bar.
+	// The player's car (EnemHealth, playerwin) and enemy cars with playheal and a Canvas bar.
 	static GameObject Car (string name, string tag, float speed)
 	{
 		GameObject car = Body (name, tag);
@@ -217,7 +217,7 @@ public class CombatTests : Play
 		Assert.False (blast);
 	}
 
-	// J25: weaponcollect on the player's "Collect" object.
+	// weaponcollect on the player's "Collect" object.
 	static weaponcollect Collector (out GameObject player)
 	{
 		player = Body ("Collector", "Collect");
@@ -326,7 +326,7 @@ public class CombatTests : Play
 		Assert.Equal (1, Pending (collect, "disable"));
 	}
 
-	// J26: controlshide on GamePlay, LevelComplete on the cannon's shots, shiphealth on the ships.
+	// controlshide on GamePlay, LevelComplete on the cannon's shots, shiphealth on the ships.
 	static controlshide Hud ()
 	{
 		controlshide hide = GameObject.Find ("GamePlay").GetComponent<controlshide> ();
@@ -496,7 +496,7 @@ public class CombatTests : Play
 		Assert.Null (GameObject.Find ("Explosion(Clone)"));
 	}
 
-	// J27: toopcontrol's buttons, the shot's shake on camera and cannon, the pointer flag.
+	// toopcontrol's buttons, the shot's shake on camera and cannon, the pointer flag.
 	[Fact]
 	public void CannonButtonsTiltAndTurnItAndAShotShakesTheView ()
 	{
@@ -549,7 +549,7 @@ public class CombatTests : Play
 		Assert.False (GM.up);
 	}
 
-	// J28: controlshift hands over between the truck on the boat and the cannon.
+	// controlshift hands over between the truck on the boat and the cannon.
 	[Fact]
 	public void CannonModeFreezesTheTruckAndStopsTheBoatRocking ()
 	{

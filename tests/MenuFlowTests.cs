@@ -41,7 +41,6 @@ public class MenuFlowTests : Play
 
 	static bool Locked (int n) => PlayerPrefsX.GetBool ("LEVEL_" + n + "_LOCKED");
 
-	// J1
 	[Theory]
 	[InlineData (1, "BikeMode")]
 	[InlineData (2, "CycleMode")]
@@ -133,7 +132,6 @@ public class MenuFlowTests : Play
 		Assert.True (menu.unlock.activeSelf);
 	}
 
-	// J2
 	[Fact]
 	public void LevelListOpensTheUnlockedLevelsAndPlaysTheChosenOne ()
 	{
@@ -199,7 +197,6 @@ public class MenuFlowTests : Play
 		Assert.Equal (0, Engine.loadedScene);
 	}
 
-	// J3
 	static textfield NameEntry (string typed)
 	{
 		Engine.RegisterScene (0, () => Scenes.Make ("MenuScene"));
@@ -244,7 +241,7 @@ public class MenuFlowTests : Play
 		Assert.Equal (0, Engine.loadedScene);
 	}
 
-	// J4: the boat passes every waypoint; only the current level's event acts.
+	// The boat passes every waypoint; only the current level's event acts.
 	[Theory]
 	[InlineData (1)]
 	[InlineData (2)]
@@ -287,7 +284,6 @@ public class MenuFlowTests : Play
 		if (level >= 2) Assert.True (map.levels [level - 2].transform.localScale.x > 1.01f);
 	}
 
-	// J5
 	[Fact]
 	public void BackgroundMusicIsKeptAndTheNextScenesCopyRemovesItself ()
 	{
@@ -305,7 +301,6 @@ public class MenuFlowTests : Play
 		Assert.Same (first, BgSoundController.Instance);
 	}
 
-	// J6
 	[Fact]
 	public void LevelStartResetsTheStateAndPauseHoldsTheCountdown ()
 	{

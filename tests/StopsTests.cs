@@ -35,7 +35,7 @@ public class StopsTests : Play
 		return go;
 	}
 
-	// J7: a level-2 stop plays its cut-scene, fades, gives the controls back and opens the next bay;
+	// A level-2 stop plays its cut-scene, fades, gives the controls back and opens the next bay;
 	// the third stop wins.
 	[Fact]
 	public void Level2StopsPlayTheirSceneThenFadeAndTheThirdStopWins ()
@@ -93,7 +93,7 @@ public class StopsTests : Play
 		Assert.False (PlayerPrefsX.GetBool ("LEVEL_3_LOCKED"));
 	}
 
-	// J7: leaving the bay before the bar is full empties it and gives the pause button back.
+	// Leaving the bay before the bar is full empties it and gives the pause button back.
 	[Fact]
 	public void LeavingTheBayEarlyEmptiesTheBarAndGivesPauseBack ()
 	{
@@ -120,7 +120,7 @@ public class StopsTests : Play
 		Assert.True (GM.pause);
 	}
 
-	// J7: an "Enemy" named "Car1" stops its traffic and drops[4..7]; the stop's scene follows 1 s
+	// An "Enemy" named "Car1" stops its traffic and drops[4..7]; the stop's scene follows 1 s
 	// later and, on level 10, its fade removes that traffic.
 	[Fact]
 	public void EnemyCar1HoldsItsTrafficAndDropsUntilTheSceneRemovesIt ()
@@ -157,7 +157,7 @@ public class StopsTests : Play
 		Assert.True (HudShown);
 	}
 
-	// J7: objref points its button at the chosen vehicle.
+	// objref points its button at the chosen vehicle.
 	[Fact]
 	public void ObjrefPointsTheButtonAtTheChosenVehicle ()
 	{
@@ -186,7 +186,7 @@ public class StopsTests : Play
 		return zone;
 	}
 
-	// J8: a full zone bar plays the stage's scene; then controls return, count +1, the next zone shows
+	// A full zone bar plays the stage's scene; then controls return, count +1, the next zone shows
 	// and this one goes.
 	[Fact]
 	public void ZoneStagePlaysItsSceneThenOpensTheNextZone ()
@@ -217,7 +217,7 @@ public class StopsTests : Play
 		Assert.False (Bus.GetComponent<Rigidbody> ().isKinematic);
 	}
 
-	// J8: the level's last zone wins; when the time ran out first, wait shows time-over instead.
+	// The level's last zone wins; when the time ran out first, wait shows time-over instead.
 	[Theory]
 	[InlineData (false)]
 	[InlineData (true)]
@@ -239,7 +239,7 @@ public class StopsTests : Play
 		Assert.Equal (2, GM.count);
 	}
 
-	// J8: turned more than 7 degrees, or 3 units away, the progress is lost; between 1.25 and 3
+	// Turned more than 7 degrees, or 3 units away, the progress is lost; between 1.25 and 3
 	// units it is kept.
 	[Theory]
 	[InlineData (0.5f, 20f, true)]
@@ -262,7 +262,7 @@ public class StopsTests : Play
 		Assert.True (zone.points [0]);
 	}
 
-	// J9: the arrow faces the objective of the level and count: levels' blocks follow each other in
+	// The arrow faces the objective of the level and count: levels' blocks follow each other in
 	// levelobj.
 	[Theory]
 	[InlineData (1, 1, 0)]
@@ -300,7 +300,7 @@ public class StopsTests : Play
 		return station;
 	}
 
-	// J10: a full bar charges 500 once and plays the refuel; 5 s later the tank is full and the
+	// A full bar charges 500 once and plays the refuel; 5 s later the tank is full and the
 	// controls are back; the station returns 30 s after that.
 	[Fact]
 	public void PaidStationChargesOnceThenFillsTheTank ()
@@ -338,7 +338,7 @@ public class StopsTests : Play
 		Assert.InRange (station.filling.GetComponent<tk2dClippedSprite> ().ClipRect.width, 0, 0.05f);
 	}
 
-	// J10: under 500 Dollars the out-of-money panel shows for 3 s and nothing is bought.
+	// Under 500 Dollars the out-of-money panel shows for 3 s and nothing is bought.
 	[Fact]
 	public void PaidStationWithoutMoneyShowsTheNoticeOnly ()
 	{
@@ -356,7 +356,7 @@ public class StopsTests : Play
 		Assert.Equal (0.3f, GM.fuelamount);
 	}
 
-	// J10: the station starts off on levels 3 and 6 while count is 1.
+	// The station starts off on levels 3 and 6 while count is 1.
 	[Theory]
 	[InlineData (3, 1, false)]
 	[InlineData (6, 1, false)]
@@ -392,7 +392,7 @@ public class StopsTests : Play
 		return stop;
 	}
 
-	// J11: after 5 s in the trigger the refuel costs the vehicle's price; controls return 4.5 s
+	// After 5 s in the trigger the refuel costs the vehicle's price; controls return 4.5 s
 	// later and the pump 30 s after that.
 	[Theory]
 	[InlineData (0, 50)]
@@ -431,7 +431,7 @@ public class StopsTests : Play
 		Assert.Equal (150 - price, PlayerPrefs.GetInt ("Dollars"));
 	}
 
-	// J11: too little money shows the notice for 2 s and the pump comes back 10 s later.
+	// Too little money shows the notice for 2 s and the pump comes back 10 s later.
 	[Fact]
 	public void FuelStopWithoutMoneyShowsTheNoticeOnly ()
 	{
@@ -466,7 +466,7 @@ public class StopsTests : Play
 		return tank;
 	}
 
-	// J12: fuel drains 0.02 × speed a frame and the gauge follows; at 0 the controls go and the game
+	// Fuel drains 0.02 × speed a frame and the gauge follows; at 0 the controls go and the game
 	// over dialog shows 0.25 s later.
 	[Fact]
 	public void RunningDryEndsTheGame ()
@@ -490,7 +490,7 @@ public class StopsTests : Play
 		Assert.True (game.gameOverDialog.activeSelf);
 	}
 
-	// J12: each vehicle drains only above its own speed; carsno 1 never does.
+	// Each vehicle drains only above its own speed; carsno 1 never does.
 	[Theory]
 	[InlineData (2, 7, false)]
 	[InlineData (2, 8, true)]
@@ -505,7 +505,7 @@ public class StopsTests : Play
 		Assert.Equal (drains, GM.fuelamount < 0.5f);
 	}
 
-	// J12: a win, a pause or a time-out raised before the 0.25 s are up keeps the game-over dialog
+	// A win, a pause or a time-out raised before the 0.25 s are up keeps the game-over dialog
 	// away.
 	[Theory]
 	[InlineData ("gamewin")]

@@ -7,7 +7,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The machines (J29–J31) and the world's walkers, cameras and effects (J32–J37).</summary>
+/// <summary>The machines (train, excavator, crane) and the world's walkers, cameras and effects.</summary>
 public class WorldTests : Play
 {
 	static T On<T> (string name, GameObject parent = null) where T : Component, new() => Scenes.Make (name, parent).AddComponent<T> ();
@@ -39,7 +39,7 @@ public class WorldTests : Play
 		return block;
 	}
 
-	// J29: GamePlay with the HUD that ControlsOff hides, and the train on its spline.
+	// GamePlay with the HUD that ControlsOff hides, and the train on its spline.
 	static traincontrol Train (int level, out GameController game)
 	{
 		GameManager.Instance.i_CurrentLevel = level;
