@@ -12,7 +12,7 @@ public class Loadingdots : MonoBehaviour
     void Start()
     {
         this.dots[0].SetActive(true);
-        base.Invoke("wait", 1f);
+        Invoke("wait", 1f);
     }
 
     void Update()
@@ -22,12 +22,12 @@ public class Loadingdots : MonoBehaviour
     public void wait()
     {
         this.dots[1].SetActive(true);
-        base.Invoke("wait1", 1f);
+        Invoke("wait1", 1f);
     }
     public void wait1()
     {
         this.dots[2].SetActive(true);
-        base.Invoke("wait2", 1f);
+        Invoke("wait2", 1f);
     }
     public void wait2()
     {
@@ -35,11 +35,11 @@ public class Loadingdots : MonoBehaviour
         this.dots[1].SetActive(false);
         this.dots[0].SetActive(false);
         // The brief pause keeps the cleared state visible before the first dot returns.
-        base.Invoke("wait3", .15f);
+        Invoke("wait3", .15f);
     }
     public void wait3()
     {
         this.dots[0].SetActive(true);
-        base.Invoke("wait", 1f);
+        Invoke("wait", 1f);
     }
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Debug = UnityEngine.Debug;
 
 /// <summary>
 /// Level selection screen. Page and selection state are kept in i, level and levelselect. Start

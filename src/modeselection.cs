@@ -46,7 +46,7 @@ public class modeselection : MonoBehaviour
 		if (GameManager.Instance.nextlevel) {
 			mode [0].SetActive (false);
 			mode [2].SetActive (true);
-			UnityEngine.Debug.Log ("jj");
+			Debug.Log ("jj");
 			// environmentlevels is indexed by carsno 0..3; other values open no level list.
 			if (GameManager.Instance.carsno == 0) {
 				environmentlevels [0].SetActive (true);
