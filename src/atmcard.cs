@@ -110,7 +110,7 @@ public class atmcard : MonoBehaviour
         stars[2].SetActive(false);
         stars[3].SetActive(false);
         enteredAmount = string.Empty;
-        amounttext.text = enteredAmount.ToString();
+        amounttext.text = enteredAmount;
         GameManager.Instance.amountcount = 0;
         card1.SetActive(false);
         mask.SetActive(false);
@@ -362,68 +362,68 @@ public class atmcard : MonoBehaviour
                 pin = 0;
                 cleaamount =pin;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }          
             else if (pin == 1)
             {
                 pin = 1;
                 cleaamount = pin;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
             else if (pin == 2)
             {
                 pin = 2;
                 cleaamount = pin;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
             else if (pin == 3)
             {
                 pin = 3;
                 cleaamount = pin;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
             else if (pin == 4)
             {
                 pin = 4;
                 cleaamount = pin;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
             else if (pin == 5)
             {
                 pin = 5;
                 cleaamount = pin;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
             else if (pin == 6)
             {
                 pin = 6;
                 cleaamount = pin;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
             else if (pin == 7)
             {
                 pin = 7;
                 cleaamount = pin;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
             else if (pin == 8)
             {
                 pin = 8;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
             else if (pin == 9)
             {
                 pin = 9;
                 enteredAmount = enteredAmount + pin.ToString();
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
             }
         }        
     }
@@ -463,27 +463,27 @@ public class atmcard : MonoBehaviour
             {
                 // Remove(0) removes everything from index 0 onward, which leaves an empty string.
                 enteredAmount = enteredAmount.Remove(0);
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
                 GameManager.Instance.amountcount -= 1;
                 
             }
             else if (GameManager.Instance.amountcount == 2)
             {
                 enteredAmount = enteredAmount.Remove(1);
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
                 GameManager.Instance.amountcount -= 1;
 
             }
             else if (GameManager.Instance.amountcount == 3)
             {
                 enteredAmount = enteredAmount.Remove(2);
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
                 GameManager.Instance.amountcount -= 1;
             }
             else if (GameManager.Instance.amountcount == 4)
             {
                 enteredAmount = enteredAmount.Remove(3);
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
                 stars[3].SetActive(false);
                 GameManager.Instance.amountcount -= 1;
             }
@@ -558,7 +558,7 @@ public class atmcard : MonoBehaviour
 
                 invalid1.SetActive(true);
                 enteredAmount = string.Empty;
-                amounttext.text = enteredAmount.ToString();
+                amounttext.text = enteredAmount;
                 // Reset together with enteredAmount so the four-digit limit starts over.
                 GameManager.Instance.amountcount = 0;
                 Invoke("wait1", 1);

@@ -32,10 +32,10 @@ public class checkDistance : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Straight-line distance from the car to the zone centre, in world units.
-		zDist = Vector3.Distance(player.transform.position, transform.gameObject.transform.position);
+		zDist = Vector3.Distance(player.transform.position, transform.position);
 		// The heading difference wrapped to -180..180, so headings on either side of the wrap, such
 		// as 358 and 2, give -4 and fall inside the ±7 window.
-		y_euler = Mathf.DeltaAngle(transform.gameObject.transform.eulerAngles.y, player.transform.eulerAngles.y);
+		y_euler = Mathf.DeltaAngle(transform.eulerAngles.y, player.transform.eulerAngles.y);
 		// At 3 units or more the progress is dropped. Between 1.25 and 3 units nothing resets, so
 		// the bar keeps its state.
 		if (zDist >= 3f) {

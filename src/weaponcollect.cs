@@ -54,7 +54,7 @@ public class weaponcollect : MonoBehaviour {
 
 		// Below a quarter health one health pickup spawns, and it does not spawn again until
 		// active resets check.
-		if (filling.GetComponent <Image>().fillAmount < 0.25f && check == false) {
+		if (filling.fillAmount < 0.25f && check == false) {
 		
 			check = true;
 			// Random.Range with int bounds excludes the upper bound, so lowheal is 0, 1 or 2, and
@@ -191,7 +191,7 @@ public class weaponcollect : MonoBehaviour {
 			check3 = true;
 			// Health refill sets fillAmount to full, and that value is the same one the low-health
 			// check in Update reads.
-			filling.GetComponent <Image>().fillAmount = 1;
+			filling.fillAmount = 1;
 			this.gameObject.GetComponent <AudioSource> ().Play ();
 			col.gameObject.SetActive (false);
 			Invoke("active",25f);
