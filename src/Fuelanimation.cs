@@ -48,13 +48,10 @@ public class Fuelanimation : MonoBehaviour {
         {
             bar.SetActive(true);
             GameObject.Find("PauseBtn").GetComponent<tk2dButton>().enabled = false;
-            tk2dClippedSprite clippedSprite = fillingbar.GetComponent<tk2dClippedSprite>();
-
-            float x = 0, y = 0;
 
             // The assignment also stores the progress in GameManager.fueling; at speed 0.2 per
             // second the bar reaches width 1 after about 5 seconds.
-            clippedSprite.ClipRect = new Rect(x, y, GameManager.Instance.fueling += speed * Time.deltaTime, 1);
+            fillingbar.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0, 0, GameManager.Instance.fueling += speed * Time.deltaTime, 1);
         }
         
         if (bar.activeSelf == true && fuelpark == true) 

@@ -72,13 +72,10 @@ public class Parkingnew : MonoBehaviour
             this.bar.SetActive(true);
             // Pause stays disabled while the bar fills; OnTriggerExit or controlson re-enables it.
             GameObject.Find("PauseBtn").GetComponent<tk2dButton>().enabled = false;
-            tk2dClippedSprite clip = this.fillingbar.GetComponent<tk2dClippedSprite>();
-            float X = 0;
-            float y = 0;
             // parkingbar is both advanced and read here, so it carries the fill between frames and
             // is shared through GameManager. At speed 0.4 the width reaches 1 after 2.5 s in the
             // bay; at 60 fps each frame adds about 0.0067.
-            clip.ClipRect = new Rect(X, y, GameManager.Instance.parkingbar += this.speed * Time.deltaTime, 1f);
+            this.fillingbar.GetComponent<tk2dClippedSprite>().ClipRect = new Rect(0, 0, GameManager.Instance.parkingbar += this.speed * Time.deltaTime, 1f);
         }
         if(this.bar.activeSelf)
         {
