@@ -63,15 +63,15 @@ public class EnemHealth : MonoBehaviour
                     GameManager.Instance.totalenemy -= 1;
                     // The wreck takes the enemy's root pose so the effect appears where the car
                     // died.
-                    GameObject car1 = Instantiate(Resources.Load("car1") as GameObject, col.gameObject.transform.root.position, col.gameObject.transform.root.rotation);
-                    car1.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
+                    GameObject carClone = Instantiate(Resources.Load("car1") as GameObject, col.gameObject.transform.root.position, col.gameObject.transform.root.rotation);
+                    carClone.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
                     // With time 0 and loop, iTween keeps snapping the wreck's local y to 877 each
                     // cycle until it is destroyed.
-                    iTween.MoveTo(car1, iTween.Hash("y", 877.0f, "loopType", iTween.LoopType.loop, "time", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear));
+                    iTween.MoveTo(carClone, iTween.Hash("y", 877.0f, "loopType", iTween.LoopType.loop, "time", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear));
                     check = false;
                     Destroy(col.gameObject);
                     // The wreck lives 10 seconds.
-                    Destroy(car1, 10.0f);
+                    Destroy(carClone, 10.0f);
                     GameManager.Instance.playermissile = false;
                 }
                 else if (col.gameObject.tag == "Enemy1" && GameManager.Instance.enemy2 == false)
@@ -79,12 +79,12 @@ public class EnemHealth : MonoBehaviour
                     GameManager.Instance.enemy2 = true;
                     GameManager.Instance.enemy += 1;
                     GameManager.Instance.totalenemy -= 1;
-                    GameObject car1 = Instantiate(Resources.Load("car2") as GameObject, col.gameObject.transform.root.position, col.gameObject.transform.root.rotation);
-                    car1.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
-                    iTween.MoveTo(car1, iTween.Hash("y", 877.0f, "loopType", iTween.LoopType.loop, "time", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear));
+                    GameObject carClone = Instantiate(Resources.Load("car2") as GameObject, col.gameObject.transform.root.position, col.gameObject.transform.root.rotation);
+                    carClone.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
+                    iTween.MoveTo(carClone, iTween.Hash("y", 877.0f, "loopType", iTween.LoopType.loop, "time", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear));
                     check = false;
                     Destroy(col.gameObject);
-                    Destroy(car1, 10.0f);
+                    Destroy(carClone, 10.0f);
                     GameManager.Instance.playermissile = false;
                 }
                 else if (col.gameObject.tag == "Enemy2" && GameManager.Instance.enemy3 == false)
@@ -92,12 +92,12 @@ public class EnemHealth : MonoBehaviour
                     GameManager.Instance.enemy3 = true;
                     GameManager.Instance.enemy += 1;
                     GameManager.Instance.totalenemy -= 1;
-                    GameObject car1 = Instantiate(Resources.Load("car3") as GameObject, col.gameObject.transform.root.position, col.gameObject.transform.root.rotation);
-                    car1.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
-                    iTween.MoveTo(car1, iTween.Hash("y", 877.0f,"loopType", iTween.LoopType.loop, "time", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear));
+                    GameObject carClone = Instantiate(Resources.Load("car3") as GameObject, col.gameObject.transform.root.position, col.gameObject.transform.root.rotation);
+                    carClone.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
+                    iTween.MoveTo(carClone, iTween.Hash("y", 877.0f,"loopType", iTween.LoopType.loop, "time", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear));
                     check = false;
                     Destroy(col.gameObject);
-                    Destroy(car1, 10.0f);
+                    Destroy(carClone, 10.0f);
                     GameManager.Instance.playermissile = false;
 
                 }
@@ -107,12 +107,12 @@ public class EnemHealth : MonoBehaviour
                     GameManager.Instance.enemy4 = true;
                     GameManager.Instance.enemy += 1;
                     GameManager.Instance.totalenemy -= 1;
-                    GameObject car1 = Instantiate(Resources.Load("car4") as GameObject, col.gameObject.transform.root.position, col.gameObject.transform.root.rotation);
-                    car1.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
-                    iTween.MoveTo(car1, iTween.Hash("y", 877.0f, "loopType", iTween.LoopType.loop, "time", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear));
+                    GameObject carClone = Instantiate(Resources.Load("car4") as GameObject, col.gameObject.transform.root.position, col.gameObject.transform.root.rotation);
+                    carClone.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
+                    iTween.MoveTo(carClone, iTween.Hash("y", 877.0f, "loopType", iTween.LoopType.loop, "time", 0.0f, "islocal", true, "easeType", iTween.EaseType.linear));
                     check = false;
                     Destroy(col.gameObject);
-                    Destroy(car1, 10.0f);
+                    Destroy(carClone, 10.0f);
                     GameManager.Instance.playermissile = false;
                 }
             }
