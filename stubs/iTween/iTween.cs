@@ -18,7 +18,7 @@ public class iTween : MonoBehaviour
 	Hashtable args;
 	Vector3 from, to;
 	float duration, waited, elapsed;
-	bool started, paused, done, backward;
+	bool begun, paused, done, backward;
 
 	/// <summary>Key/value pairs; keys are read without regard to case.</summary>
 	public static Hashtable Hash (params object[] args)
@@ -102,7 +102,7 @@ public class iTween : MonoBehaviour
 	/// keeps the axes that the call leaves out.</summary>
 	void Begin ()
 	{
-		started = true;
+		begun = true;
 		from = Current;
 		to = args ["position"] is Vector3 p ? p : new Vector3 (Number (args, "x", from.x), Number (args, "y", from.y), Number (args, "z", from.z));
 		if (kind == Kind.Rotate)
@@ -118,7 +118,7 @@ public class iTween : MonoBehaviour
 	void Update ()
 	{
 		if (done || paused) return;
-		if (!started) {
+		if (!begun) {
 			waited += Time.deltaTime;
 			if (waited < Number (args, "delay", 0)) return;
 			Begin ();
