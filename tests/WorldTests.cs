@@ -478,9 +478,9 @@ public class WorldTests : Play
 		Near (460.5f / 15, car6.transform.localPosition.z, 0.01f);
 		Near (210f / 25, car7.transform.localPosition.z, 0.01f);
 		Near (0.25f, box.transform.localPosition.y, 0.01f);
-		Near (-3 * 51 * 0.02f, scroll.transform.position.x, 0.01f);
-		Near (51 * 2.5f * 0.02f, Vector3.Distance (Vector3.zero, pan.transform.position), 0.05f);
-		Near (51 * 0.02f, Vector3.Distance (Vector3.zero, pan1.transform.position), 0.05f);
+		Near (-3 * 51 * Engine.FrameTime, scroll.transform.position.x, 0.01f);
+		Near (51 * 2.5f * Engine.FrameTime, Vector3.Distance (Vector3.zero, pan.transform.position), 0.05f);
+		Near (51 * Engine.FrameTime, Vector3.Distance (Vector3.zero, pan1.transform.position), 0.05f);
 		Assert.True (dots.dots [1].activeSelf);
 
 		Assert.Equal (1, Routines (blink));
@@ -503,7 +503,7 @@ public class WorldTests : Play
 		Vector3 at = pan.transform.position, at1 = pan1.transform.position;
 		Time.timeScale = 0.5f;
 		Engine.Frames (10);
-		Near (10 * 0.01f * 2.5f, Vector3.Distance (at, pan.transform.position), 0.005f);
-		Near (10 * 0.01f, Vector3.Distance (at1, pan1.transform.position), 0.005f);
+		Near (10 * Engine.FrameTime * Time.timeScale * 2.5f, Vector3.Distance (at, pan.transform.position), 0.005f);
+		Near (10 * Engine.FrameTime * Time.timeScale, Vector3.Distance (at1, pan1.transform.position), 0.005f);
 	}
 }
